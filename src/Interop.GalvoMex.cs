@@ -256,6 +256,7 @@ namespace GalvoMex
         [MethodImpl(MethodImplOptions.InternalCall)]
         [return: MarshalAs(UnmanagedType.Interface)]
         public virtual extern IError SpecialiseError([In, MarshalAs(UnmanagedType.Interface)] IError error);
+        public virtual extern event IDataSourceEvents_ProgressEventHandler Progress;
     }
 
     [ComImport, Guid("5EA6C618-A38B-4C82-B7D4-616D64AFDACF"), ClassInterface(ClassInterfaceType.None), TypeLibType(TypeLibTypeFlags.FCanCreate)]
@@ -336,6 +337,7 @@ namespace GalvoMex
         /// </summary>
         [MethodImpl(MethodImplOptions.InternalCall), DispId(4)]
         public virtual extern void Import([In, MarshalAs(UnmanagedType.BStr)] string Source, [MarshalAs(UnmanagedType.Interface)] out CErrors pErrors);
+        public virtual extern event _IImportEngineEvents_ProgressEventEventHandler ProgressEvent;
     }
 
     [ComImport, ClassInterface(ClassInterfaceType.None), Guid("C534EA78-0A5F-4BAC-BE59-9CC4E38BC298"), TypeLibType(TypeLibTypeFlags.FCanCreate)]
