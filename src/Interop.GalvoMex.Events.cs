@@ -1,3 +1,4 @@
+using System;
 using System.Runtime.InteropServices;
 
 namespace GalvoMex
@@ -12,13 +13,14 @@ namespace GalvoMex
 
         /// <summary>
         /// Dispose runs this by reflection: every sink still advised is unadvised and the
-        /// connection point is released.
+        /// connection point is released. Once the runtime shuts down, Mono has released every
+        /// COM object already, so the connection point is left alone then.
         /// </summary>
         ~_IImportEngineEvents_EventProvider()
         {
             lock (this)
             {
-                if (this.m_ConnectionPoint != null)
+                if (this.m_ConnectionPoint != null && !Environment.HasShutdownStarted)
                 {
                     foreach (_IImportEngineEvents_SinkHelper sinkHelper in this.m_aEventSinkHelpers)
                     {
@@ -43,7 +45,7 @@ namespace GalvoMex
         {
             lock (this)
             {
-                if (this.m_ConnectionPoint != null)
+                if (this.m_ConnectionPoint != null && !Environment.HasShutdownStarted)
                 {
                     foreach (IDataSourceEvents_SinkHelper sinkHelper in this.m_aEventSinkHelpers)
                     {
