@@ -49,7 +49,7 @@ public sealed class EventTests
     }
 
     [Theory, MemberData(nameof(Providers))]
-    public void RemovingOneHandlerLeavesTheOthersAndTheLastCanBeAddedAgain(bool engine)
+    public void RemovingOneHandlerLeavesTheOthersAndTheLastCanBeRemovedTwiceAndAddedAgain(bool engine)
     {
         this.Subscribe(engine);
         var first = new List<double>();
@@ -61,6 +61,7 @@ public sealed class EventTests
         this.remove(first.Add);
         this.raise();
         Assert.Equal(new[] { 3, 6 }, new[] { first.Count, second.Count });
+        this.remove(second.Add);
         this.remove(second.Add);
         this.add(second.Add);
         this.raise();
