@@ -182,8 +182,7 @@ namespace GalvoMex
     }
 
     /// <summary>
-    /// The outgoing event interfaces. Their IIDs are the ones that the providers' Init spells in
-    /// bytes.
+    /// The outgoing event interfaces. The providers' Init finds their connection points by these IIDs.
     /// </summary>
     [ComImport, Guid("BC0DE1ED-6104-4AFB-9110-DEFF48A2AFE3"), InterfaceType(ComInterfaceType.InterfaceIsIDispatch), TypeLibType(TypeLibTypeFlags.FDispatchable)]
     public interface _IImportEngineEvents

@@ -48,10 +48,9 @@ namespace GalvoMex
         private void Init()
         {
             UCOMIConnectionPoint pCP = null;
-            // The 16 bytes form the IID of the component's outgoing event interface.
-            // FindConnectionPoint uses it to find the matching connection point, so these bytes
-            // must match the component's type library.
-            var RIID = new Guid(new byte[] { 0xed, 0xe1, 0x0d, 0xbc, 4, 0x61, 0xfb, 0x4a, 0x91, 0x10, 0xde, 0xff, 0x48, 0xa2, 0xaf, 0xe3 });
+            // FindConnectionPoint finds the matching connection point by the IID of the component's
+            // outgoing event interface.
+            var RIID = typeof(_IImportEngineEvents).GUID;
             this.m_ConnectionPointContainer.FindConnectionPoint(ref RIID, out pCP);
             this.m_ConnectionPoint = pCP;
             this.m_aEventSinkHelpers = new ArrayList();
@@ -163,10 +162,8 @@ namespace GalvoMex
         private void Init()
         {
             UCOMIConnectionPoint pCP = null;
-            // The 16 bytes form the IID of IDataSourceEvents as the component defines it.
-            // FindConnectionPoint uses it to find the matching connection point, so these bytes
-            // must match the component's type library.
-            var RIID = new Guid(new byte[] { 0x3f, 0xc6, 0x23, 0x1f, 0x39, 0x1f, 0xaf, 0x4d, 0xbd, 0xab, 0x6c, 0x84, 0xfc, 0xd3, 50, 0x1b });
+            // FindConnectionPoint finds the matching connection point by the IID of IDataSourceEvents.
+            var RIID = typeof(IDataSourceEvents).GUID;
             this.m_ConnectionPointContainer.FindConnectionPoint(ref RIID, out pCP);
             this.m_ConnectionPoint = pCP;
             this.m_aEventSinkHelpers = new ArrayList();
