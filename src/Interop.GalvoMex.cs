@@ -47,12 +47,10 @@ namespace GalvoMex
         private UCOMIConnectionPoint m_ConnectionPoint;
         private void Init()
         {
-            UCOMIConnectionPoint pCP = null;
             // FindConnectionPoint finds the matching connection point by the IID of the component's
             // outgoing event interface.
             var RIID = typeof(_IImportEngineEvents).GUID;
-            this.m_ConnectionPointContainer.FindConnectionPoint(ref RIID, out pCP);
-            this.m_ConnectionPoint = pCP;
+            this.m_ConnectionPointContainer.FindConnectionPoint(ref RIID, out this.m_ConnectionPoint);
             this.m_aEventSinkHelpers = new ArrayList();
         }
 
@@ -69,12 +67,10 @@ namespace GalvoMex
                     this.Init();
                 }
                 var sinkHelper = new _IImportEngineEvents_SinkHelper();
-                int pdwCookie = 0;
                 // Advise runs before the helper is stored, so a failed Advise leaves nothing in
                 // the list. The returned cookie is the only key Unadvise accepts, so it is kept on
                 // the helper.
-                this.m_ConnectionPoint.Advise(sinkHelper, out pdwCookie);
-                sinkHelper.m_dwCookie = pdwCookie;
+                this.m_ConnectionPoint.Advise(sinkHelper, out sinkHelper.m_dwCookie);
                 sinkHelper.m_ProgressEventDelegate = A_1;
                 this.m_aEventSinkHelpers.Add(sinkHelper);
             }
@@ -161,11 +157,9 @@ namespace GalvoMex
         private UCOMIConnectionPoint m_ConnectionPoint;
         private void Init()
         {
-            UCOMIConnectionPoint pCP = null;
             // FindConnectionPoint finds the matching connection point by the IID of IDataSourceEvents.
             var RIID = typeof(IDataSourceEvents).GUID;
-            this.m_ConnectionPointContainer.FindConnectionPoint(ref RIID, out pCP);
-            this.m_ConnectionPoint = pCP;
+            this.m_ConnectionPointContainer.FindConnectionPoint(ref RIID, out this.m_ConnectionPoint);
             this.m_aEventSinkHelpers = new ArrayList();
         }
 
@@ -178,9 +172,7 @@ namespace GalvoMex
                     this.Init();
                 }
                 var sinkHelper = new IDataSourceEvents_SinkHelper();
-                int pdwCookie = 0;
-                this.m_ConnectionPoint.Advise(sinkHelper, out pdwCookie);
-                sinkHelper.m_dwCookie = pdwCookie;
+                this.m_ConnectionPoint.Advise(sinkHelper, out sinkHelper.m_dwCookie);
                 sinkHelper.m_ProgressDelegate = A_1;
                 this.m_aEventSinkHelpers.Add(sinkHelper);
             }
